@@ -631,7 +631,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_1_truck_a") < 1)
                 {
-                    cena1 = PlayerPrefs.GetFloat("pasek_2_truck_a") * 600;
+                    cena3 = PlayerPrefs.GetFloat("pasek_1_truck_a") * 900;
                     label_paska[2].GetComponent<UILabel>().text = cena3.ToString("F0");
                 }
                 else
@@ -640,7 +640,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_2_truck_a") < 1)
                 {
-                    cena3 = PlayerPrefs.GetFloat("pasek_2_truck_a") * 900;
+                    cena1 = PlayerPrefs.GetFloat("pasek_2_truck_a") * 600;
                     label_paska[1].GetComponent<UILabel>().text = cena1.ToString("F0");
                 }
                 else
@@ -660,7 +660,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_1_datsun") < 1)
                 {
-                    cena1 = PlayerPrefs.GetFloat("pasek_2_datsun") * 600;
+                    cena3 = PlayerPrefs.GetFloat("pasek_1_datsun") * 900;
                     label_paska[2].GetComponent<UILabel>().text = cena3.ToString("F0");
                 }
                 else
@@ -669,7 +669,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_2_datsun") < 1)
                 {
-                    cena3 = PlayerPrefs.GetFloat("pasek_2_datsun") * 900;
+                    cena1 = PlayerPrefs.GetFloat("pasek_2_datsun") * 600;
                     label_paska[1].GetComponent<UILabel>().text = cena1.ToString("F0");
                 }
                 else
@@ -689,7 +689,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_1_hummer") < 1)
                 {
-                    cena1 = PlayerPrefs.GetFloat("pasek_2_hummer") * 600;
+                    cena3 = PlayerPrefs.GetFloat("pasek_1_hummer") * 900;
                     label_paska[2].GetComponent<UILabel>().text = cena3.ToString("F0");
                 }
                 else
@@ -698,7 +698,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_2_hummer") < 1)
                 {
-                    cena3 = PlayerPrefs.GetFloat("pasek_2_hummer") * 900;
+                    cena1 = PlayerPrefs.GetFloat("pasek_2_hummer") * 600;
                     label_paska[1].GetComponent<UILabel>().text = cena1.ToString("F0");
                 }
                 else
@@ -718,7 +718,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_1_kamaz") < 1)
                 {
-                    cena1 = PlayerPrefs.GetFloat("pasek_2_kamaz") * 600;
+                    cena3 = PlayerPrefs.GetFloat("pasek_1_kamaz") * 900;
                     label_paska[2].GetComponent<UILabel>().text = cena3.ToString("F0");
                 }
                 else
@@ -727,7 +727,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 }
                 if (PlayerPrefs.GetFloat("pasek_2_kamaz") < 1)
                 {
-                    cena3 = PlayerPrefs.GetFloat("pasek_2_kamaz") * 900;
+                    cena1 = PlayerPrefs.GetFloat("pasek_2_kamaz") * 600;
                     label_paska[1].GetComponent<UILabel>().text = cena1.ToString("F0");
                 }
                 else
