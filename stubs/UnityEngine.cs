@@ -212,16 +212,11 @@ namespace UnityEngine
             states[name] = new AnimationState { length = length };
         }
 
-        public bool Play(string name)
+        public void Play(string name)
         {
-            if (!states.ContainsKey(name))
-            {
-                Debug.Log("The animation state " + name + " could not be played because it couldn't be found!");
-                return false;
-            }
+            if (!states.ContainsKey(name)) return;
             Stop();
             states[name].playing = true;
-            return true;
         }
 
         public void Stop()
@@ -276,11 +271,6 @@ namespace UnityEngine
         {
             float dx = a.x - b.x, dy = a.y - b.y, dz = a.z - b.z;
             return (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
     }
 

@@ -104,20 +104,17 @@ public class TrybyTest : Gra
         Assert.True(menu.koniec_okno.activeSelf);
         Assert.Equal("LEVEL COMPLETE", Tekst(menu.label_okna_game_over));
         Assert.Equal("tick", menu.ikona_gameover.GetComponent<UISprite>().spriteName);
+        Assert.True(menu.best_tekst.activeSelf);
         Assert.Equal(0, Ile_w_logu("has no receiver"));
-    }
 
-    [Fact]
-    public void Wynik_bez_rekordu_nie_pokazuje_best()
-    {
-        PlayerPrefs.SetInt("rekord", 6);
-        Graj("load_5");
-        Czekaj(3.6f);
+        // The same six coins again are no new record.
+        Nacisnij("load_5");
+        Czekaj(0.5f);
         for (int i = 0; i < 6; i++)
         {
             Nacisnij("licznik_monet");
         }
-        Assert.True(menu.koniec_okno.activeSelf);
+        Assert.Equal(6, PlayerPrefs.GetInt("rekord"));
         Assert.False(menu.best_tekst.activeSelf);
     }
 
