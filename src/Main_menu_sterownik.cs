@@ -314,7 +314,6 @@ public class Main_menu_sterownik : MonoBehaviour {
         koniec_okno.animation["wyniki"].time = koniec_okno.animation["wyniki"].length;
         koniec_okno.animation["wyniki"].speed = 1f;
         koniec_okno.animation.Play("wyniki");
-        PlayerPrefs.SetFloat("level_time_attack", PlayerPrefs.GetFloat("level_time_attack") + 1);
         // The counter runs 0..6. A value above 5 triggers the video call and resets to 0, so six
         // interstitial calls are followed by one video call.
         if (PlayerPrefs.GetInt("licznik_reklam") > 5)
@@ -343,14 +342,14 @@ public class Main_menu_sterownik : MonoBehaviour {
 
         
     aktualizacja_misji();
-	PlayerPrefs.SetInt("licznik_misji_4",PlayerPrefs.GetInt("licznik_misji_4")+1);
-    // The air-time counter is an int compared to a float key plus 1. The tier is raised by
-    // incrementing "misja_4" itself, and the counter is reset to 0.
-    if(PlayerPrefs.GetInt("licznik_misji_4") == PlayerPrefs.GetFloat("misja_4")+1)
+	PlayerPrefs.SetFloat("misja_4",PlayerPrefs.GetFloat("misja_4")+1);
+    // As in the other missions, "misja_4" is the progress and "licznik_misji_4" the tier. The
+    // target is tier + 1; reaching it resets the progress to 0 and raises the tier.
+    if(PlayerPrefs.GetFloat("misja_4") == PlayerPrefs.GetInt("licznik_misji_4")+1)
     {
-	poka_alert_osiagnieca("You get "+PlayerPrefs.GetInt("licznik_misji_4").ToString()+" Fly Time.","wing",100);
-    PlayerPrefs.SetInt("licznik_misji_4",0);
-    PlayerPrefs.SetFloat("misja_4",PlayerPrefs.GetFloat("misja_4")+1);
+	poka_alert_osiagnieca("You get "+PlayerPrefs.GetFloat("misja_4").ToString()+" Fly Time.","wing",100);
+    PlayerPrefs.SetFloat("misja_4",0);
+    PlayerPrefs.SetInt("licznik_misji_4",PlayerPrefs.GetInt("licznik_misji_4")+1);
     }
 
     licznik_misji_1 = PlayerPrefs.GetInt("licznik_misji_1");
@@ -418,7 +417,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 break;
             case "hummer(Clone)":
                 auto.animation.Play("hummer_out");
-                StartCoroutine(nastepne_auto(3, auto.animation["hummer"].length));
+                StartCoroutine(nastepne_auto(3, auto.animation["hummer_out"].length));
                 break;
             case "kamaz(Clone)":
                 auto.animation.Play("kamaz_out");
@@ -440,7 +439,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 break;
             case "hummer(Clone)":
                 auto.animation.Play("hummer_out");
-                StartCoroutine(nastepne_auto(1, auto.animation["hummer"].length));
+                StartCoroutine(nastepne_auto(1, auto.animation["hummer_out"].length));
                 break;
             case "kamaz(Clone)":
                 auto.animation.Play("kamaz_out");
@@ -515,7 +514,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     }
     public void pasek3()
     {
-        if (PlayerPrefs.GetInt("Monety_glowne") >= cena2)
+        if (PlayerPrefs.GetInt("Monety_glowne") >= cena2 && EnergyBars[2].GetComponent<UISlider>().value < 1)
         {
             switch (auto.name)
             {
@@ -539,9 +538,9 @@ public class Main_menu_sterownik : MonoBehaviour {
                     break;
             }
             // Coins are taken only if the slider is still below 1 after the 0.05 step. Money is
-            // deducted after the PlayerPrefs value has already been raised, so the stat grows even
-            // on a step where no coins are taken. The stored float is not clamped; only the NGUI
-            // slider clamps its displayed value to 0..1.
+            // deducted after the PlayerPrefs value has already been raised, so the step that brings
+            // the stat to 1 is free; a stat at 1 is not raised again. The stored float is not
+            // clamped; only the NGUI slider clamps its displayed value to 0..1.
             if (EnergyBars[2].GetComponent<UISlider>().value < 1)
             {
                 PlayerPrefs.SetInt("Monety_glowne", PlayerPrefs.GetInt("Monety_glowne") - cenaw2);
@@ -551,7 +550,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     }
     public void pasek2()
     {
-        if (PlayerPrefs.GetInt("Monety_glowne") >= cena1)
+        if (PlayerPrefs.GetInt("Monety_glowne") >= cena1 && EnergyBars[1].GetComponent<UISlider>().value < 1)
         {
             switch (auto.name)
             {
@@ -581,7 +580,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     }
     public void pasek1()
     {
-        if (PlayerPrefs.GetInt("Monety_glowne") >= cena3)
+        if (PlayerPrefs.GetInt("Monety_glowne") >= cena3 && EnergyBars[0].GetComponent<UISlider>().value < 1)
         {
             switch (auto.name)
             {
@@ -835,6 +834,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     public void return_to_menu()
     {
         StartCoroutine(zmienczas(0, "off_m"));
+        CancelInvoke("tankuj_minus");
         strzala.SetActive(false);
         // A negative timer makes the pending minus_timer call skip both branches.
         timer_int = -5;
@@ -903,6 +903,7 @@ public class Main_menu_sterownik : MonoBehaviour {
         // later. The countdown therefore actually starts from 20.
         timer_int = 20;
         timer_label.GetComponent<UILabel>().text = timer_int.ToString();
+        CancelInvoke("minus_timer");
         Invoke("minus_timer", 1);
     }
     public void koniec_wyswietl()
@@ -1005,6 +1006,7 @@ public class Main_menu_sterownik : MonoBehaviour {
                 fuel_bar.GetComponent<UISlider>().value = 1;
                 PlayerPrefs.SetString("misja", "misja3");
                
+                CancelInvoke("tankuj_minus");
                 InvokeRepeating("tankuj_minus",4f,4f);
                 PlayerPrefs.SetInt("misja_3", 0);
                 licznik_monet_int = 0;
@@ -1130,13 +1132,14 @@ public class Main_menu_sterownik : MonoBehaviour {
     }
     /// <summary>
     /// Turbo drains 0.1 every 0.5 s and regains 0.1 every 8 s. turbo_off cancels only the drain, so
-    /// the refill keeps running, and each further turbo_on adds another refill repeat.
+    /// the refill keeps running, and each further turbo_on restarts it.
     /// </summary>
     public void turbo_on()
     {
         turbo_bool = true;
         tankuj_minus();
         InvokeRepeating("minus_turbo",0.5f,0.5f);
+        CancelInvoke("plus_turbo");
         InvokeRepeating("plus_turbo",8f,8f);
     }
     public void turbo_off()
@@ -1216,7 +1219,7 @@ public class Main_menu_sterownik : MonoBehaviour {
         // later pickups from re-triggering the win until 56 more are collected.
         if (PlayerPrefs.GetString("misja") == "misja5" && licznik_monet_int > 5)
         {
-            PlayerPrefs.SetFloat("level_time_attack", PlayerPrefs.GetFloat("level_time_attack") + 1);
+            CancelInvoke("minus_timer");
             win_time_attack();
             licznik_monet_int = -50;
         }
@@ -1466,7 +1469,7 @@ public class Main_menu_sterownik : MonoBehaviour {
         if (temp_name != "home")
         {
             obiekty_animacji.GetComponent<Animation>().enabled = true;
-            Invoke("home_forward", obiekty_animacji.animation["menu_sklep"].length);
+            Invoke("home_forward", obiekty_animacji.animation["menu_home"].length);
             temp_name = "home";
         }
     }

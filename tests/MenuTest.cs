@@ -86,6 +86,14 @@ public class MenuTest : Gra
         Engine.Frame();
         Assert.Equal("MAX", Tekst(menu.label_paska[2]));
         Assert.Equal("150", Tekst(menu.label_paska[1]));
+
+        // A stat at 1 is not raised again.
+        PlayerPrefs.SetInt("Monety_glowne", 100000);
+        for (int i = 0; i < 15; i++)
+        {
+            Nacisnij("pasek3");
+        }
+        Assert.InRange(PlayerPrefs.GetFloat("pasek_3_truck_a"), 1f, 1.051f);
     }
 
     [Fact]

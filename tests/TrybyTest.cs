@@ -84,6 +84,16 @@ public class TrybyTest : Gra
         Czekaj(8f);
         Assert.Equal(0.05f, Wartosc(menu.fuel_bar), 3);
         Assert.Equal(1f, PlayerPrefs.GetFloat("level_time_attack"));
+
+        // A retry mid-run drains at the same rate, and the menu stops the drain.
+        Nacisnij("retry");
+        Czekaj(1f);
+        Nacisnij("retry");
+        Czekaj(4.5f);
+        Assert.Equal(0.96f, Wartosc(menu.fuel_bar), 3);
+        Nacisnij("return_to_menu");
+        Czekaj(8f);
+        Assert.Equal(1f, Wartosc(menu.fuel_bar));
     }
 
     [Fact]
@@ -106,6 +116,12 @@ public class TrybyTest : Gra
         Assert.Equal("tick", menu.ikona_gameover.GetComponent<UISprite>().spriteName);
         Assert.True(menu.best_tekst.activeSelf);
         Assert.Equal(0, Ile_w_logu("has no receiver"));
+        Assert.Equal(1f, PlayerPrefs.GetFloat("level_time_attack"));
+        Assert.Equal("LVL 2", Tekst(menu.time_attack_lvl_label));
+        // The win stops the timer.
+        Czekaj(25f);
+        Assert.Equal("LEVEL COMPLETE", Tekst(menu.label_okna_game_over));
+        Assert.Equal(1, PlayerPrefs.GetInt("licznik_reklam"));
 
         // The same six coins again are no new record.
         Nacisnij("load_5");
@@ -129,6 +145,8 @@ public class TrybyTest : Gra
         Czekaj(0.5f);
         Assert.Equal("3", Tekst(menu.tekst));
         Assert.Equal("misja2", PlayerPrefs.GetString("misja"));
+        Czekaj(5f);
+        Assert.Equal("18", Tekst(menu.timer_label));
     }
 
     [Fact]
@@ -173,13 +191,13 @@ public class TrybyTest : Gra
         Assert.Equal("AIR Time", Tekst(menu.tekst));
         Assert.Equal(100, Monety());
         Czekaj(2f);
-        Assert.Equal(2f, PlayerPrefs.GetFloat("misja_4"));
+        Assert.Equal(2, PlayerPrefs.GetInt("licznik_misji_4"));
         Assert.Equal(200, Monety());
 
         menu.auto.transform.position = menu.auto.transform.position + Vector3.up * -3;
         Czekaj(3f);
-        Assert.Equal(2f, PlayerPrefs.GetFloat("misja_4"));
-        Assert.Equal(0, PlayerPrefs.GetInt("licznik_misji_4"));
+        Assert.Equal(2, PlayerPrefs.GetInt("licznik_misji_4"));
+        Assert.Equal(0f, PlayerPrefs.GetFloat("misja_4"));
     }
 
     [Fact]
