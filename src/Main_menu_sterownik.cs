@@ -835,6 +835,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     {
         StartCoroutine(zmienczas(0, "off_m"));
         CancelInvoke("tankuj_minus");
+        CancelInvoke("zacznij_odliczac");
         strzala.SetActive(false);
         // A negative timer makes the pending minus_timer call skip both branches.
         timer_int = -5;

@@ -230,5 +230,13 @@ public class TrybyTest : Gra
         Czekaj(25f);
         Assert.Equal(po_powrocie, Tekst(menu.timer_label));
         Assert.False(menu.koniec_okno.activeSelf);
+
+        // Back to the menu during the 3-2-1: the timer never starts.
+        Nacisnij("znajdz_auto");
+        Nacisnij("load_2");
+        Czekaj(1.5f);
+        Nacisnij("return_to_menu");
+        Czekaj(25f);
+        Assert.False(menu.koniec_okno.activeSelf);
     }
 }
