@@ -382,16 +382,16 @@ public class Main_menu_sterownik : MonoBehaviour {
     /// </summary>
     public void promien()
     {
-        RaycastHit uai;
+        RaycastHit trafienie;
 
         if (auto != null && autos !=null)
         {
             if (autos.enabled == true)
             {
                 // If the downward ray hits nothing, no air time is counted.
-                if (Physics.Raycast(auto.transform.position, -Vector3.up, out uai))
+                if (Physics.Raycast(auto.transform.position, -Vector3.up, out trafienie))
                 {
-                    if (uai.distance > 0.4f)
+                    if (trafienie.distance > 0.4f)
                     {
                         air_time();
                     }
