@@ -368,7 +368,7 @@ public class Main_menu_sterownik : MonoBehaviour {
 
     // Progress is stored progress divided by the target. For example, 10 of 25 gives a bar value
     // of 0.4.
-    paski_misji[4].GetComponent<UISlider>().value = ((PlayerPrefs.GetFloat("misja_1")) / (25 * (licznik_misji_1 + 1))) * 1f;
+    paski_misji[4].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_1") / (25 * (licznik_misji_1 + 1));
     paski_misji[3].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_2") / (1 * (licznik_misji_2 + 1));
     paski_misji[2].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_3") / (5 * (licznik_misji_3 + 1));
     paski_misji[1].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_4") / (1 * (licznik_misji_4 + 1));
@@ -1260,7 +1260,7 @@ public class Main_menu_sterownik : MonoBehaviour {
     labele_misji[1].GetComponent<UILabel>().text = "Get " + (1 * (licznik_misji_4 + 1)).ToString() + " AirTime.";
     labele_misji[0].GetComponent<UILabel>().text = "Fly " + (5 * (licznik_misji_5 + 1)).ToString() + " meters.";
 
-    paski_misji[4].GetComponent<UISlider>().value = ((PlayerPrefs.GetFloat("misja_1")) / (25 * (licznik_misji_1 + 1))) * 1f;
+    paski_misji[4].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_1") / (25 * (licznik_misji_1 + 1));
     paski_misji[2].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_3") / (5 * (licznik_misji_3 + 1));
     paski_misji[1].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_4") / (1 * (licznik_misji_4 + 1));
     paski_misji[0].GetComponent<UISlider>().value = PlayerPrefs.GetFloat("misja_5") / (5 * (licznik_misji_5 + 1));
